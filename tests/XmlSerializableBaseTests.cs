@@ -26,6 +26,9 @@ namespace Tests
             Config.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "missing.xml");
             Config.Load();
             Assert.Same(kept, Config.Data);
+
+            Config.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "no folder", "config.xml");
+            Assert.ThrowsAny<IOException>(() => Config.Save());
         }
     }
 }

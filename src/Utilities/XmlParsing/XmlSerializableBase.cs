@@ -60,24 +60,17 @@ namespace Utilities.XmlParsing
         /// </summary>
         public static void Save()
         {
-            try
-            {
-                // A null Data writes nothing, so an existing file stays as it is.
-                if (XmlSerializableBase<T>.Data == null)
-                    return;
+            // A null Data writes nothing, so an existing file stays as it is.
+            if (XmlSerializableBase<T>.Data == null)
+                return;
 
-              // The file is opened for overwrite, so a failure during Serialize can leave it
-              // partly written. That error is also swallowed.
-              using (StreamWriter writer = new StreamWriter(XmlSerializableBase<T>.FileName, false, XmlSerializableBase<T>.DefaultEncoding))
-                {
-                    XmlSerializer parser = new XmlSerializer(typeof(T));
-                    parser.Serialize(writer, XmlSerializableBase<T>.Data);
-                    writer.Close();
-                }
-            }
-            catch (Exception)
+            // The file is opened for overwrite, so a failure during Serialize can leave it
+            // partly written. Every error reaches the caller.
+            using (StreamWriter writer = new StreamWriter(XmlSerializableBase<T>.FileName, false, XmlSerializableBase<T>.DefaultEncoding))
             {
-                // обработка не нуждается
+                XmlSerializer parser = new XmlSerializer(typeof(T));
+                parser.Serialize(writer, XmlSerializableBase<T>.Data);
+                writer.Close();
             }
         }
         #endregion
