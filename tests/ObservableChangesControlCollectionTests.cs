@@ -10,7 +10,7 @@ namespace Tests
 
         public void Touch()
         {
-            PropertyChanged(this, new PropertyChangedEventArgs("Value"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Value"));
         }
     }
 
@@ -40,6 +40,13 @@ namespace Tests
             list.ResetToNonChanges();
             Assert.Empty(list.RemovedItems);
             Assert.Empty(list.ChangedItems);
+
+            list.Add(a);
+            list.ResetToNonChanges();
+            list[0] = b;
+            a.Touch();
+            Assert.Equal(new[] { a }, list.RemovedItems);
+            Assert.Equal(new[] { b }, list.ChangedItems);
         }
     }
 }

@@ -86,6 +86,28 @@ namespace Utilities.SpecialCollections {
         }
 
         /// <summary>
+        /// The replaced item counts as removed and the new one as changed, as with RemoveItem and
+        /// InsertItem.
+        /// </summary>
+        protected override void SetItem(int index, TItemType item) {
+            TItemType oldItem = this.Items[index];
+            if (!this.removedItems.Contains(oldItem))
+                this.removedItems.Add(oldItem);
+            if (this.changedItems.Contains(oldItem))
+                this.changedItems.Remove(oldItem);
+            if (oldItem is INotifyPropertyChanged)
+                ((INotifyPropertyChanged)oldItem).PropertyChanged -= new PropertyChangedEventHandler(Item_PropertyChanged);
+
+            if (this.removedItems.Contains(item))
+                this.removedItems.Remove(item);
+            if (!this.changedItems.Contains(item))
+                this.changedItems.Add(item);
+            if (item is INotifyPropertyChanged)
+                ((INotifyPropertyChanged)item).PropertyChanged += new PropertyChangedEventHandler(Item_PropertyChanged);
+            base.SetItem(index, item);
+        }
+
+        /// <summary>
         /// Only items that were inserted are subscribed, so sender is always an item of this
         /// collection.
         /// </summary>
