@@ -19,15 +19,14 @@ namespace Utilities.Converters {
 
         private static TConverterClass instance;
         public static TConverterClass Instance {
-            get { return BasicEnumConverter<TConverterClass, TEnumType>.instance; }
-            private set { BasicEnumConverter<TConverterClass, TEnumType>.instance = value; }
+            get { return instance; }
+            private set { instance = value; }
         }
 
         public abstract string ConvertToString(TEnumType value);
 
         public static string Convert(TEnumType value) {
-            TConverterClass t = BasicEnumConverter<TConverterClass, TEnumType>.Instance;
-            return t.ConvertToString(value);
+            return Instance.ConvertToString(value);
         }
 
         /// <summary>
