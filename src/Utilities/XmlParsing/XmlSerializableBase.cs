@@ -17,7 +17,7 @@ namespace Utilities.XmlParsing
         /// <summary>
         /// Дефолтная кодировка. Можно поменять при необходимости.
         /// </summary>
-        public static System.Text.Encoding DefaultEncoding = System.Text.Encoding.UTF8;
+        public static Encoding DefaultEncoding = Encoding.UTF8;
 
         /// <summary>
         /// Экземпляр класса, который будет парситься и сохраняться.
@@ -41,7 +41,7 @@ namespace Utilities.XmlParsing
             {
                 // The static fields belong to each closed type, so every T has its own Data,
                 // FileName and encoding. FileName must be set before Load or Save.
-                using (StreamReader reader = new StreamReader(XmlSerializableBase<T>.FileName, XmlSerializableBase<T>.DefaultEncoding))
+                using (StreamReader reader = new StreamReader(FileName, DefaultEncoding))
                 {
                     XmlSerializer parser = new XmlSerializer(typeof(T));
                     Data = (T)parser.Deserialize(reader);
@@ -61,15 +61,15 @@ namespace Utilities.XmlParsing
         public static void Save()
         {
             // A null Data writes nothing, so an existing file stays as it is.
-            if (XmlSerializableBase<T>.Data == null)
+            if (Data == null)
                 return;
 
             // The file is opened for overwrite, so a failure during Serialize can leave it
             // partly written. Every error reaches the caller.
-            using (StreamWriter writer = new StreamWriter(XmlSerializableBase<T>.FileName, false, XmlSerializableBase<T>.DefaultEncoding))
+            using (StreamWriter writer = new StreamWriter(FileName, false, DefaultEncoding))
             {
                 XmlSerializer parser = new XmlSerializer(typeof(T));
-                parser.Serialize(writer, XmlSerializableBase<T>.Data);
+                parser.Serialize(writer, Data);
                 writer.Close();
             }
         }
