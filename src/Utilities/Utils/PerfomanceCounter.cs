@@ -27,7 +27,7 @@ namespace Utilities.Utils {
             long freq = 0;
             QueryPerformanceFrequency(ref freq);
 
-            return (float)(stop - start) / (float)freq;
+            return (float)(stop - start) / freq;
         }
     }
 }
