@@ -49,12 +49,9 @@ namespace Utilities.Options
             if (!File.Exists(fullPath))
                 return false;
 
-                       
-            Type optionsType = typeof(T);
-            
             using (StreamReader reader = new StreamReader(fullPath, Encoding.UTF8))
             {
-                XmlSerializer serializer = new XmlSerializer(optionsType);
+                XmlSerializer serializer = new XmlSerializer(typeof(T));
 
                 // Unlike XmlSerializableBase, read and deserialize errors are not caught and reach
                 // the caller.
